@@ -61,7 +61,10 @@ public class ScriptTests
         foreach (var text in new[] { script.text1x, script.text2x, script.text3x, script.text1x2, script.text2x2 })
             Assert.True(string.IsNullOrEmpty(text.text));
         foreach (var button in new[] { "text1", "text2", "text3", "next" })
-            Assert.Equal(ending, Play("playgame " + buttons + " " + button).whichimage);
+        {
+            Program.Press(script, button, 0);
+            Assert.Equal(ending, script.whichimage);
+        }
     }
 
     [Fact]
