@@ -21,6 +21,10 @@ public class Script : MonoBehaviour {
     public RectTransform textcover;
     public RectTransform textcover2;
 
+    //where the covers and the first answers stand when the game starts, for playing again
+    Vector2 textcoverstart, textcover2start;
+    string text1start, text2start, text3start;
+
     //menu stuff
     public Canvas main;
     public Canvas surequit;
@@ -30,6 +34,11 @@ public class Script : MonoBehaviour {
 
     void Start()
     {
+        textcoverstart = textcover.transform.position;
+        textcover2start = textcover2.transform.position;
+        text1start = text1x.text;
+        text2start = text2x.text;
+        text3start = text3x.text;
         StartCoroutine(x());
     }
 
@@ -271,6 +280,11 @@ public class Script : MonoBehaviour {
         textcover.GetComponent<CanvasGroup>().blocksRaycasts = true;
         textcover2.GetComponent<CanvasGroup>().alpha = 0;
         textcover2.GetComponent<CanvasGroup>().blocksRaycasts = false;
+        textcover.transform.position = textcoverstart;
+        textcover2.transform.position = textcover2start;
+        text1x.text = text1start;
+        text2x.text = text2start;
+        text3x.text = text3start;
     }
 
     public void yes()
@@ -287,6 +301,7 @@ public class Script : MonoBehaviour {
     {
         yield return new WaitForSeconds(.5f);
         textcover.transform.position = new Vector2(textcover.transform.position.x + .66666f, textcover.transform.position.y);
+        textcoverstart.x += .66666f;
     }
 
 }

@@ -34,12 +34,21 @@ public class ScriptTests
     [Fact]
     public void PlayStartsTheStoryOverOnTheGameScreen()
     {
-        var script = Play("text3 next playgame");
+        var script = Program.Scene();
+        var answers = new[] { script.text1x, script.text2x, script.text3x };
+        for (int i = 0; i < 3; i++)
+            answers[i].text = "scene's answer " + i;
+        script.Frame(0);
+        script.Frame(.5f);
+        foreach (var button in "playgame text1 next menu playgame text3 next menu playgame".Split(' '))
+            Program.Press(script, button, 0);
         Assert.Equal(0, script.whichimage);
         Assert.False(script.main.enabled);
         Assert.True(script.game.enabled);
-        AssertCover(script.textcover, 0, 0, 1);
-        AssertCover(script.textcover2, 110, 7, 0);
+        AssertCover(script.textcover, .66666f, 0, 1);
+        AssertCover(script.textcover2, 0, 0, 0);
+        for (int i = 0; i < 3; i++)
+            Assert.Equal("scene's answer " + i, answers[i].text);
         Assert.Same(script.paths[0], script.warperimage.sprite);
     }
 
