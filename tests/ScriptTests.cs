@@ -8,6 +8,11 @@ public class ScriptTests
     {
         var script = Program.Scene();
         script.Frame(0);
+        return Press(script, buttons);
+    }
+
+    static Script Press(Script script, string buttons)
+    {
         foreach (var button in buttons.Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
             Assert.True(Program.Press(script, button, 0));
         return script;
@@ -40,8 +45,7 @@ public class ScriptTests
             answers[i].text = "scene's answer " + i;
         script.Frame(0);
         script.Frame(.5f);
-        foreach (var button in "playgame text1 next menu playgame text3 next menu playgame".Split(' '))
-            Program.Press(script, button, 0);
+        Press(script, "playgame text1 next menu playgame text3 next menu playgame");
         Assert.Equal(0, script.whichimage);
         Assert.False(script.main.enabled);
         Assert.True(script.game.enabled);
