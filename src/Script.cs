@@ -39,7 +39,7 @@ public class Script : MonoBehaviour {
         text1start = text1x.text;
         text2start = text2x.text;
         text3start = text3x.text;
-        StartCoroutine(x());
+        StartCoroutine(nudgetextcover());
     }
 
     // Update is called once per frame
@@ -297,7 +297,7 @@ public class Script : MonoBehaviour {
         surequit.enabled = false;
     }
 
-    public IEnumerator x()
+    public IEnumerator nudgetextcover()
     {
         yield return new WaitForSeconds(.5f);
         textcover.transform.position = new Vector2(textcover.transform.position.x + .66666f, textcover.transform.position.y);
